@@ -471,8 +471,8 @@ namespace House_of_1000_Demons
             }
 
         // Pause-menu X returns to the main menu with a fresh game state. It needs the text fully
-        // typed. It clears every flag, sets Opening and Vampire back to true, and replaces the
-        // cue, because a stopped XACT cue cannot be played again.
+        // typed. It clears every flag, the scene step and the cursor, sets Opening and Vampire
+        // back to true, and replaces the cue, because a stopped XACT cue cannot be played again.
         if (startmenu == true)
         {
             if (GamePad.GetState(controllingPlayer).Buttons.X == ButtonState.Pressed)
@@ -483,6 +483,8 @@ namespace House_of_1000_Demons
                     isDoneDrawing = false;
                     typedTextLength = 0;
                     Selected = Selection;
+                    needtocontinue = 0;
+                    Selection = 1;
                     Mainmenu = true;
                     Gameover = false;
                     Coverinblood = false;
@@ -1928,9 +1930,9 @@ namespace House_of_1000_Demons
             }
 
             // Garage. With the potato: option 1 plugs the tailpipe (needtocontinue 1) and a second
-            // A dissolves the car, giving the armlet. Without it: 1 is death and 2 is leaving.
-            // While needtocontinue is 1, Draw hides the list and the cursor stays on 1, so the
-            // second press re-enters option 1.
+            // A dissolves the car, giving the armlet; 2 and 3 are the reason and leave options
+            // below. Without it: 1 is death and 2 is leaving. While needtocontinue is 1, Draw hides
+            // the list and the cursor stays on 1, so the second press re-enters option 1.
             if (Garage == true)
             {
               if (Gameover == true)
@@ -1945,7 +1947,7 @@ namespace House_of_1000_Demons
                         isDoneDrawing = false;
                         typedTextLength = 0;
                         Selected = Selection;
-                        if (Potato == true)
+                        if ((Potato == true) && (Selected == 1))
                         {
                             if (Selected == 1)
                             {
@@ -1967,6 +1969,12 @@ namespace House_of_1000_Demons
                         }
                         else
                         {
+                            // The potato's list puts the tailpipe first, so its reason and leave
+                            // are options 2 and 3.
+                            if (Potato == true)
+                            {
+                                Selected = Selected - 1;
+                            }
                             if (Selected == 1)
                             {
                                 text = "You've always wanted a car, and maybe a demonic one gets better gas mileage. You calmly walk over to the mechanical beast and give it a nice big hug. This angers it even further and it shakes you off of it, then chomps down on you with the hood and crushes you into it's engine. I'd make a joke about vehicular homicide but you're dead so I'll save it for another time.";
@@ -2596,7 +2604,7 @@ namespace House_of_1000_Demons
                             {
                                 text = "You raise your weapon in the air and exclaim: 'THIS IS MY BOOMSTICK', The demons kneel before you, accepting you as their new master. Maybe you're life wasn't worth going back to, you've got a shotgun and an army of minions, it's time to carve a new path for yourself.";
                                 TheEnd = true;
-                                Selected = 1;
+                                Selection = 1;
                                 Shotgunequip = false;
                                 cue.Stop(AudioStopOptions.AsAuthored);
                                 cue = soundBank.GetCue("Background Music");
