@@ -415,12 +415,12 @@ namespace House_of_1000_Demons.Tests
         }
 
         /// <summary>
-        /// From the bedroom to the hallway, taking the garage key from the pictures on the way.
-        /// Without blood on the player the hallway lists the closet, so the pictures are option 3.
+        /// Takes the garage key from the pictures in the hallway. Without blood on the player the
+        /// hallway lists the closet, so the pictures are option 3.
         /// </summary>
         public void TakeGarageKey()
         {
-            Choose(3, 3);
+            Choose(3);
             Accept("A");
             Assert.True(Is("Garagekey"));
         }

@@ -160,7 +160,7 @@ namespace House_of_1000_Demons.Tests
                 s.Frame();
                 Assert.Equal(3, s.Field<int>("Selectionlimit"));
                 s.Menu(1, () => s.Is("Bedroom"), "the bedroom");
-                s.Choose(2);
+                s.Choose(2, 3);
                 s.TakeGarageKey();
                 s.PassVampire(4);
                 s.TakePotato();
@@ -247,6 +247,7 @@ namespace House_of_1000_Demons.Tests
             GameSession.Play(s =>
             {
                 s.WakeUp();
+                s.Choose(3);
                 s.TakeGarageKey();
                 s.TypeAll();
                 s.Hold("Start", () => s.Is("startmenu"), "the pause overlay");
