@@ -12,9 +12,10 @@ namespace House_of_1000_Demons.Controller
     static class Program
     {
         /// <summary>
-        /// Long enough for the game's 150 ms holds, counted from the frame that sees the press.
+        /// Long enough for the game's 150 ms holds, and short of the 300 ms after which a held
+        /// cursor moves again.
         /// </summary>
-        const int DefaultHoldMilliseconds = 300;
+        const int DefaultHoldMilliseconds = 200;
 
         static void Main(string[] args)
         {
