@@ -124,11 +124,11 @@ namespace House_of_1000_Demons.Tests
                     gameDone.Set();
                 });
                 gameDone.Wait();
-                scriptThread.Join();
                 if (gameFailure != null)
                 {
                     throw new Exception("The game failed.", gameFailure);
                 }
+                scriptThread.Join();
                 if (failure != null)
                 {
                     throw new Exception("The script failed: " + failure.Message, failure);
