@@ -1947,7 +1947,7 @@ namespace House_of_1000_Demons
                         isDoneDrawing = false;
                         typedTextLength = 0;
                         Selected = Selection;
-                        if ((Potato == true) && (Selected == 1))
+                        if (Potato == true)
                         {
                             if (Selected == 1)
                             {
@@ -1967,7 +1967,7 @@ namespace House_of_1000_Demons
                                 }
                             }
                         }
-                        else
+                        if ((Potato == false) || (Selected != 1))
                         {
                             // The potato's list puts the tailpipe first, so its reason and leave
                             // are options 2 and 3.
