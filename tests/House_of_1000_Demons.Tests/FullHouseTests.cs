@@ -102,9 +102,7 @@ namespace House_of_1000_Demons.Tests
                 s.Choose(1);
                 Assert.True(s.Is("Frontroom"));
                 Assert.False(s.Is("Comicsans"));
-                s.TypeAll();
-                s.Frame();
-                Assert.Equal(1, s.Field<int>("Selectionlimit"));
+                Assert.Equal(1, s.OptionCount());
                 s.Choose(1);
                 Assert.True(s.Is("Gameover"));
                 Assert.Contains("snipping your head off", s.Field<string>("text"));

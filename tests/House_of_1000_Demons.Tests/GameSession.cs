@@ -344,6 +344,17 @@ namespace House_of_1000_Demons.Tests
         }
 
         /// <summary>
+        /// The number of options on the current list, once its text has typed out and Draw has
+        /// laid the list out.
+        /// </summary>
+        public int OptionCount()
+        {
+            TypeAll();
+            Frame();
+            return Field<int>("Selectionlimit");
+        }
+
+        /// <summary>
         /// Moves the cursor with the D-pad until it rests on the given option.
         /// </summary>
         public void MoveTo(int option)

@@ -118,9 +118,7 @@ namespace House_of_1000_Demons.Tests
                 s.Accept("A");
                 Assert.True(s.Is("Shotgun"));
                 Assert.True(s.Is("Bedroom"));
-                s.TypeAll();
-                s.Frame();
-                Assert.Equal(2, s.Field<int>("Selectionlimit"));
+                Assert.Equal(2, s.OptionCount());
             });
         }
 

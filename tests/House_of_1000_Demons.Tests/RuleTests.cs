@@ -17,23 +17,17 @@ namespace House_of_1000_Demons.Tests
             {
                 s.PressStart();
                 s.Menu(1, () => s.Is("Bedroom"), "the bedroom");
-                s.TypeAll();
-                s.Frame();
-                Assert.Equal(2, s.Field<int>("Selectionlimit"));
+                Assert.Equal(2, s.OptionCount());
                 s.Hold("Up", () => s.Field<int>("Selection") == 2, "1 up to 2 of 2");
                 s.Hold("StickDown", () => s.Field<int>("Selection") == 1, "2 down to 1 of 2");
 
                 s.Choose(2);
-                s.TypeAll();
-                s.Frame();
-                Assert.Equal(3, s.Field<int>("Selectionlimit"));
+                Assert.Equal(3, s.OptionCount());
                 s.Hold("StickUp", () => s.Field<int>("Selection") == 3, "1 up to 3 of 3");
                 s.Hold("Down", () => s.Field<int>("Selection") == 1, "3 down to 1 of 3");
 
                 s.Choose(3);
-                s.TypeAll();
-                s.Frame();
-                Assert.Equal(4, s.Field<int>("Selectionlimit"));
+                Assert.Equal(4, s.OptionCount());
                 s.Hold("Up", () => s.Field<int>("Selection") == 4, "1 up to 4 of 4");
                 s.Hold("Down", () => s.Field<int>("Selection") == 1, "4 down to 1 of 4");
                 s.Wait(300);
@@ -106,9 +100,7 @@ namespace House_of_1000_Demons.Tests
                 Assert.True(s.Is("Bedroom"));
                 Assert.Contains("horrible night", s.Field<string>("text"));
                 s.Choose(2);
-                s.TypeAll();
-                s.Frame();
-                Assert.Equal(3, s.Field<int>("Selectionlimit"));
+                Assert.Equal(3, s.OptionCount());
             });
         }
 
