@@ -912,6 +912,8 @@ namespace House_of_1000_Demons
                             TheEnd = false;
                             Gameover = false;
                             Selection = 1;
+                            // No menu option is 0, so the A that chose Quit picks nothing on the menu.
+                            Selected = 0;
 
                         }
 
@@ -1000,6 +1002,8 @@ namespace House_of_1000_Demons
                             cue = soundBank.GetCue("Background Music");
                             cue.Play();
                             Selection = 1;
+                            // No menu option is 0, so the A that chose Quit picks nothing on the menu.
+                            Selected = 0;
                         }
                     }
 
@@ -1014,7 +1018,8 @@ namespace House_of_1000_Demons
                 text = "   ";
 
                 // Selected is only refreshed when the menu text has finished typing. Until then,
-                // the timed block below acts on whatever option was confirmed earlier.
+                // the timed block below acts on whatever Selected the last screen left: the Quit
+                // options of game over and the ending leave 0, which matches no option.
                 if (GamePad.GetState(controllingPlayer).Buttons.A == ButtonState.Pressed)
                 {
                     if (typedTextLength >= parsedText.Length)

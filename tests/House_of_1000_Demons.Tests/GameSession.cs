@@ -270,15 +270,6 @@ namespace House_of_1000_Demons.Tests
         }
 
         /// <summary>
-        /// True on the main menu, or on the credits that the same held A may open from it when
-        /// the menu's timer has already run past 150 ms during play.
-        /// </summary>
-        public bool InMenu
-        {
-            get { return Is("Mainmenu") || Is("Credits"); }
-        }
-
-        /// <summary>
         /// True once the current text has typed out, which every choice waits for.
         /// </summary>
         public bool Typed

@@ -172,7 +172,8 @@ namespace House_of_1000_Demons.Tests
                 s.Choose(2);
                 Assert.False(s.Is("TheEnd"));
                 Assert.False(s.Is("Frontroom"));
-                Assert.True(s.InMenu);
+                Assert.True(s.Is("Mainmenu"));
+                Assert.Equal(1, s.Field<int>("Selection"));
                 Assert.True(s.Cue.IsPlaying);
             });
         }
@@ -191,9 +192,13 @@ namespace House_of_1000_Demons.Tests
                 Assert.False(s.Is("Gameover"));
                 Assert.True(s.Is("Bedroom"));
                 Assert.True(s.Is("Opening"));
+                // Reading the bedroom's text runs the timer that the menu shares past 150 ms.
+                s.TypeAll();
+                s.Wait(200);
                 s.Choose(1, 2);
                 Assert.False(s.Is("Gameover"));
-                Assert.True(s.InMenu);
+                Assert.True(s.Is("Mainmenu"));
+                Assert.Equal(1, s.Field<int>("Selection"));
                 Assert.False(s.Is("Bedroom"));
             });
         }
