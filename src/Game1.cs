@@ -142,8 +142,8 @@ namespace House_of_1000_Demons
         /// </summary>
         bool Musicstarted = false;
         /// <summary>
-        /// True while the pause overlay is shown. While paused, cursor movement is suspended, but A
-        /// handlers in rooms are not gated by it.
+        /// True while the pause overlay is shown. While paused, cursor movement and the rooms'
+        /// handlers are suspended.
         /// </summary>
         bool startmenu = false;
         /// <summary>
@@ -1119,6 +1119,9 @@ namespace House_of_1000_Demons
                 }
             }
 
+            // Paused, the rooms take no input: the overlay offers only Start and X.
+            if (startmenu == false)
+            {
           // Bedroom. In the opening, option 1 dies and option 2 continues. Afterwards the option
           // list depends on Shotgun: with it, 1 window and 2 hallway; without it, 1 window, 2
           // bathroom, 3 hallway.
@@ -2779,6 +2782,7 @@ namespace House_of_1000_Demons
                     }
                 }
               }
+            }
             }
             }
 
