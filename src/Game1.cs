@@ -528,10 +528,9 @@ namespace House_of_1000_Demons
             {
                 if (startmenu == false)
                 {
-                    // Milliseconds this frame. They add up in selectcounter toward the 300 ms
-                    // repeat interval.
-                    float scale = gameTime.ElapsedGameTime.Milliseconds;
-            selectcounter += scale;
+                    // Milliseconds this frame add up in selectcounter toward the 300 ms repeat
+                    // interval.
+            selectcounter += gameTime.ElapsedGameTime.Milliseconds;
             // Stick up moves toward option 1 and wraps from the first option to the last. With
             // three options, for example: 1 to 3, 2 to 1, 3 to 2.
             if (GamePad.GetState(controllingPlayer).ThumbSticks.Left.Y >= 0.5f)
@@ -1267,8 +1266,7 @@ namespace House_of_1000_Demons
                     // before the page advances.
                     if (GamePad.GetState(controllingPlayer).Buttons.A == ButtonState.Pressed)
                     {
-                        float count = gameTime.ElapsedGameTime.Milliseconds;
-                        Acounter += count;
+                        Acounter += gameTime.ElapsedGameTime.Milliseconds;
                         if (Acounter >= 100)
                         {
                             if (typedTextLength >= parsedText.Length)
@@ -1294,8 +1292,7 @@ namespace House_of_1000_Demons
 
                         if (GamePad.GetState(controllingPlayer).Buttons.A == ButtonState.Pressed)
                         {
-                            float count = gameTime.ElapsedGameTime.Milliseconds;
-                            Acounter += count;
+                            Acounter += gameTime.ElapsedGameTime.Milliseconds;
                             if (Acounter >= 100)
                             {
                                 if (typedTextLength >= parsedText.Length)
@@ -1324,8 +1321,7 @@ namespace House_of_1000_Demons
                         {
                             if (GamePad.GetState(controllingPlayer).Buttons.A == ButtonState.Pressed)
                             {
-                                float count = gameTime.ElapsedGameTime.Milliseconds;
-                                Acounter += count;
+                                Acounter += gameTime.ElapsedGameTime.Milliseconds;
                                 if (Acounter >= 100)
                                 {
                                     if (typedTextLength >= parsedText.Length)
@@ -1360,8 +1356,7 @@ namespace House_of_1000_Demons
 
                             if (GamePad.GetState(controllingPlayer).Buttons.A == ButtonState.Pressed)
                             {
-                                float count = gameTime.ElapsedGameTime.Milliseconds;
-                                Acounter += count;
+                                Acounter += gameTime.ElapsedGameTime.Milliseconds;
                                 if (Acounter >= 100)
                                 {
                                     if (typedTextLength >= parsedText.Length)
@@ -1415,8 +1410,7 @@ namespace House_of_1000_Demons
                 {
                     // Time counts toward the 100 ms threshold here before A is checked, so waiting
                     // without pressing also fills it.
-                    float count = gameTime.ElapsedGameTime.Milliseconds;
-                    Acounter += count;
+                    Acounter += gameTime.ElapsedGameTime.Milliseconds;
                     if (Acounter >= 100)
                     {
                         if (GamePad.GetState(controllingPlayer).Buttons.A == ButtonState.Pressed)
@@ -1461,8 +1455,7 @@ namespace House_of_1000_Demons
                     // passing control straight into these choices in the same frame.
                     if (needtocontinue == 0)
                     {
-                        float count = gameTime.ElapsedGameTime.Milliseconds;
-                        Acounter += count;
+                        Acounter += gameTime.ElapsedGameTime.Milliseconds;
                         if (Acounter >= 100)
                         {
 
@@ -1605,8 +1598,7 @@ namespace House_of_1000_Demons
               {
                 if (needtocontinue == 2)
                 {
-                    float count = gameTime.ElapsedGameTime.Milliseconds;
-                    Acounter += count;
+                    Acounter += gameTime.ElapsedGameTime.Milliseconds;
                     if (Acounter >= 100)
                     {
                         if (GamePad.GetState(controllingPlayer).Buttons.A == ButtonState.Pressed)
@@ -3752,8 +3744,7 @@ namespace House_of_1000_Demons
             // drawn next sits on top of it.
             spriteBatch.Draw(debugColor, textBox, Color.White);
 
-            float count = gameTime.ElapsedGameTime.Milliseconds;
-            counter += count;
+            counter += gameTime.ElapsedGameTime.Milliseconds;
 
             // textcolor flips once more than 20 ms have added up, roughly every second frame at 60
             // frames per second.
