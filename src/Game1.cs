@@ -238,7 +238,7 @@ namespace House_of_1000_Demons
         /// Milliseconds since Start last toggled pause, and separately gates main-menu A handling.
         /// Both uses share this one timer and reset it to 0 when they act.
         /// </summary>
-        float ShootTimer = 0f;
+        float PressTimer = 0f;
 
         #endregion
         #region Code
@@ -433,22 +433,22 @@ namespace House_of_1000_Demons
                         {
                             if (typedTextLength >= parsedText.Length)
                             {
-                                ShootTimer += gameTime.ElapsedGameTime.Milliseconds;
+                                PressTimer += gameTime.ElapsedGameTime.Milliseconds;
                                 // While Start is held, pause toggles every 150 ms rather than
                                 // every frame.
-                                if (ShootTimer >= 150)
+                                if (PressTimer >= 150)
                                 {
                                     if (GamePad.GetState(controllingPlayer).Buttons.Start == ButtonState.Pressed)
                                     {
                                         if (startmenu == false)
                                         {
                                             startmenu = true;
-                                            ShootTimer = 0;
+                                            PressTimer = 0;
                                         }
                                         else
                                         {
                                             startmenu = false;
-                                            ShootTimer = 0;
+                                            PressTimer = 0;
                                         }
                                     }
                                 }
@@ -1030,8 +1030,8 @@ namespace House_of_1000_Demons
 
                     // Menu actions fire at most once per 150 ms of held A, so one long press
                     // cannot start the game and then act again in the bedroom.
-                    ShootTimer += gameTime.ElapsedGameTime.Milliseconds;
-                    if (ShootTimer >= 150)
+                    PressTimer += gameTime.ElapsedGameTime.Milliseconds;
+                    if (PressTimer >= 150)
                     {
 
                         // Start resets the inventory that a previous run may have set. Opening
@@ -1112,7 +1112,7 @@ namespace House_of_1000_Demons
                             }
                         }
 
-                        ShootTimer = 0;
+                        PressTimer = 0;
 
                     }
                 }
