@@ -90,7 +90,7 @@ namespace House_of_1000_Demons
         /// </summary>
         PlayerIndex controllingPlayer;
 
-        Texture2D debugColor;
+        Texture2D textBoxTexture;
         Texture2D background;
         Texture2D stairwaybg;
         Texture2D closetbg;
@@ -262,8 +262,8 @@ namespace House_of_1000_Demons
         {
 
             // Region where the story is drawn and the width parseText wraps to: 1100 pixels wide
-            // starting at x 100, y 200. It is also the stretched rectangle for the debugColor
-            // texture behind the text.
+            // starting at x 100, y 200. It is also the stretched rectangle for textBoxTexture
+            // behind the text.
             textBox = new Rectangle(100, 200, 1100, 500);
 
 
@@ -297,7 +297,7 @@ namespace House_of_1000_Demons
 
             spriteBatch = new SpriteBatch(GraphicsDevice);
 
-            debugColor = Content.Load<Texture2D>("notblocked");
+            textBoxTexture = Content.Load<Texture2D>("notblocked");
             font = Content.Load<SpriteFont>("font");
             font2 = Content.Load<SpriteFont>("font2");
             font3 = Content.Load<SpriteFont>("font3");
@@ -3742,7 +3742,7 @@ namespace House_of_1000_Demons
 
             // The text-box texture is stretched over textBox after the room art, so the story text
             // drawn next sits on top of it.
-            spriteBatch.Draw(debugColor, textBox, Color.White);
+            spriteBatch.Draw(textBoxTexture, textBox, Color.White);
 
             counter += gameTime.ElapsedGameTime.Milliseconds;
 
